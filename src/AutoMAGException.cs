@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Think.Renmedor.AutoMAG.API
+{
+	/// <summary>
+	/// Raised by this library for rack state errors, such as looking up a block id that does not
+	/// exist.
+	/// </summary>
+	public class AutoMAGException : Exception
+	{
+		public AutoMAGException()
+		{
+		}
+
+		public AutoMAGException(string message, Exception innerException)
+			: base(message, innerException)
+		{
+		}
+
+		protected AutoMAGException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+		}
+	}
+}
