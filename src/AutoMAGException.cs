@@ -13,6 +13,21 @@ namespace Think.Renmedor.AutoMAG.API
 		{
 		}
 
+		public AutoMAGException(string message)
+			: base(message)
+		{
+		}
+
+		public AutoMAGException(string format, object arg0, object arg1)
+			: base(string.Format(format, arg0, arg1))
+		{
+		}
+
+		public AutoMAGException(string format, object arg0, object arg1, object arg2)
+			: base(string.Format(format, arg0, arg1, arg2))
+		{
+		}
+
 		public AutoMAGException(string message, Exception innerException)
 			: base(message, innerException)
 		{

@@ -196,8 +196,8 @@ namespace Think.Renmedor.AutoMAG.API.Types
 
 		/// <summary>
 		/// A container counts only if it sits at the lowest position of its bin with a gettable low
-		/// rail, or at the highest with a gettable high rail. The first bin that passes decides the
-		/// result, even when railId does not match.
+		/// rail, or at the highest with a gettable high rail; with railId, that rail must be the one
+		/// named, else the other side and the next bins are tried.
 		/// </summary>
 		public bool IsAvaliable(Rack rd, string id, string railId = null)
 		{
@@ -210,16 +210,16 @@ namespace Think.Renmedor.AutoMAG.API.Types
 				foreach (var bin in bins)
 				{
 
-					// Low-rail side is tried first, so a lone container in a bin is always judged
-					// against the low rail when it has one.
-					if (bin.Containers.Any(x => x.Id == id && x.Position == bin.Containers.Min(y => y.Position)) && b.LowRail != null && b.LowRail.CanGet)
+					// Low-rail side is tried first; a lone container in a bin is judged against the
+					// high rail only when the low rail cannot give it or is not the one asked for.
+					if (bin.Containers.Any(x => x.Id == id && x.Position == bin.Containers.Min(y => y.Position)) && b.LowRail != null && b.LowRail.CanGet && (railId == null || b.LowRail.Id == railId))
 					{
-						return railId == null || b.LowRail.Equals(railId);
+						return true;
 					}
 					else
-					if (bin.Containers.Any(x => x.Id == id && x.Position == bin.Containers.Max(y => y.Position)) && b.HighRail != null && b.HighRail.CanGet)
+					if (bin.Containers.Any(x => x.Id == id && x.Position == bin.Containers.Max(y => y.Position)) && b.HighRail != null && b.HighRail.CanGet && (railId == null || b.HighRail.Id == railId))
 					{
-						return railId == null || b.HighRail.Equals(railId);
+						return true;
 					}
 				}
 			}
@@ -763,7 +763,7 @@ namespace Think.Renmedor.AutoMAG.API.Types
 
 			switch (move.TaskType)
 			{
-				case TransportTaskType.RETRIEVE_PALLET:
+				case TransportTaskType.Unload:
 				case TransportTaskType.Reorganize:
 
 					if (String.IsNullOrEmpty(move.LiftId))
@@ -794,7 +794,7 @@ namespace Think.Renmedor.AutoMAG.API.Types
 
 			switch (move.TaskType)
 			{
-				case TransportTaskType.STORE_PALLET:
+				case TransportTaskType.Load:
 				case TransportTaskType.Reorganize:
 
 					bool added = String.IsNullOrEmpty(move.LiftId) ? Add(r, move.DestinationLevel, move.DestinationSpan, move.DestinationBlock, container, move.RailId) : AddLift(r, move.DestinationLevel, move.DestinationSpan, move.DestinationBlock, container, move.LiftId);

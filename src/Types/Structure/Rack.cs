@@ -122,9 +122,8 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                 // If several movers have empty lists, only the first one becomes the default.
                 var defMover = r2.Movers.FirstOrDefault(x => x.Levels.Length == 0); // default mover has been defined here
 
-                // The minimum starts at 0, not at the blocks' lowest level, and only the maximum
-                // bounds the loop below. A rail with no linked block gives maxLevelB 0, so only
-                // level 0 is assigned.
+                // The loop below runs from the linked blocks' lowest level to their highest. A
+                // rail with no linked block gives 0 for both, so only level 0 is assigned.
                 int minLevelB = 0, maxLevelB = 0;
 
                 if (r2.BlockADefinition != null)
@@ -143,9 +142,9 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                 }
 
                 var mSetup = new Dictionary<Mover, List<int>>();
-                // Example: maxLevelB 3, mover M1 listing level 1, and a default mover D give M1
-                // [1] and D [0,2,3]. A level listed by two movers goes to the first one.
-                for (int level = 0; level <= maxLevelB; level++)
+                // Example: levels 1 to 3, mover M1 listing level 1, and a default mover D give M1
+                // [1] and D [2,3]. A level listed by two movers goes to the first one.
+                for (int level = minLevelB; level <= maxLevelB; level++)
                 {
                     var m = r2.Movers.FirstOrDefault(x => x.Levels.Contains(level)) ?? defMover;
                     if (m != null)
@@ -159,7 +158,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                 foreach (var kvp in mSetup)
                 {
                     // Mover level lists are overwritten here. A mover that claims no level between
-                    // 0 and the maximum keeps its old list.
+                    // the minimum and the maximum keeps its old list.
                     kvp.Key.Levels = kvp.Value.ToArray();
                 }
             }
