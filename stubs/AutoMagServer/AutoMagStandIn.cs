@@ -9,7 +9,7 @@ using Think.Renmedor.AutoMAG.API.Types.Structure;
 
 namespace Think.Renmedor.AutoMAG.API.StandIn
 {
-	public sealed class AutoMagStandIn : IAutoMAG
+	public sealed partial class AutoMagStandIn : IAutoMAG
 	{
 		/// <summary>
 		/// A loaded rack: its layout and its current state.
@@ -41,11 +41,25 @@ namespace Think.Renmedor.AutoMAG.API.StandIn
 		}
 
 		/// <summary>
-		/// A copy of the state a question is asked of; the current state is never changed by one.
+		/// A copy of the state a question is asked of: null is the current state, Guid.Empty the
+		/// state after every pending task, a task id the state after the pending tasks up to and
+		/// including it. The current state is never changed by a question.
 		/// </summary>
 		private RackState Predicted(RackEntry entry, Guid? predicted)
 		{
-			return RackState.FromJson(entry.State.ToJson());
+			RackState state = RackState.FromJson(entry.State.ToJson());
+			if (predicted.HasValue)
+			{
+				foreach (TaskEntry task in this.Pending(entry))
+				{
+					state = Applied(entry.Layout, state, task.Move) ?? state;
+					if (task.Description.Id == predicted.Value)
+					{
+						break;
+					}
+				}
+			}
+			return state;
 		}
 
 		private RackState Predicted(string rackId, Guid? predicted, out Rack layout)
@@ -120,11 +134,16 @@ namespace Think.Renmedor.AutoMAG.API.StandIn
 		}
 
 		/// <summary>
-		/// Replaces the current state when the content applies; otherwise the old state stays.
+		/// Replaces the current state when the content applies and no task is pending; otherwise the
+		/// old state stays.
 		/// </summary>
 		public bool StateImportContent(string rackId, RackContent[] content)
 		{
 			RackEntry entry = this.Entry(rackId);
+			if (this.Pending(entry).Any())
+			{
+				return false;
+			}
 			try
 			{
 				if (RackState.TryCreateFromRackContent(entry.Layout, content, out RackState state))
@@ -150,16 +169,6 @@ namespace Think.Renmedor.AutoMAG.API.StandIn
 			return state.Blocks.SelectMany(b => b.Levels).SelectMany(l => l.Bins).Sum(b => b.Containers.Count);
 		}
 
-		public void EmulatorTimeScale(float scale)
-		{
-			throw new NotImplementedException(nameof(EmulatorTimeScale));
-		}
-
-		public void EmulatorEnable(bool enable)
-		{
-			throw new NotImplementedException(nameof(EmulatorEnable));
-		}
-
 		public string[] RackGetAvailable()
 		{
 			return this.racks.Keys.ToArray();
@@ -173,191 +182,6 @@ namespace Think.Renmedor.AutoMAG.API.StandIn
 		public int RackCountPlaces(string rackId)
 		{
 			return this.Entry(rackId).Layout.Blocks.SelectMany(b => b.Levels).SelectMany(l => l.Bins).Sum(b => b.Depth);
-		}
-
-		public void MatrixRefresh(string rackId)
-		{
-			throw new NotImplementedException(nameof(MatrixRefresh));
-		}
-
-		public double MatrixTaskRealTime(Guid id)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskRealTime));
-		}
-
-		public double MatrixTaskPredictTime(Guid id)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskLoadContainerPredictTime(string rackId, string liftId, int level, int span, string blockId, RackContent[] state, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskLoadContainerPredictTime(string rackId, string sourceMHA, string destinationMHA, string liftId, int level, int span, string blockId, RackContent[] state, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskLoadContainerPredictTime(string rackId, string liftId, string containerId, RackContent[] state, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskLoadContainerPredictTime(string rackId, string sourceMHA, string destinationMHA, string liftId, string containerId, RackContent[] state, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskUnLoadContainerPredictTime(string rackId, string liftId, int level, int span, string blockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskUnLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskUnLoadContainerPredictTime(string rackId, string sourceMHA, string destinationMHA, string liftId, int level, int span, string blockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskUnLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskUnLoadContainerPredictTime(string rackId, string liftId, string containerId, RackContent[] state, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskUnLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskUnLoadContainerPredictTime(string rackId, string sourceMHA, string destinationMHA, string liftId, string containerId, RackContent[] state, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskUnLoadContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskMoveContainerPredictTime(string rackId, string railId, int sourceLevel, int sourceSpan, string sourceBlockId, int destinationLevel, int destinationSpan, string destinationBlockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskMoveContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskMoveContainerPredictTime(string rackId, string sourceMHA, string destinationMHA, string railId, int sourceLevel, int sourceSpan, string sourceBlockId, int destinationLevel, int destinationSpan, string destinationBlockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskMoveContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskMoveContainerPredictTime(string rackId, string railId, string containerId, int destinationLevel, int destinationSpan, string destinationBlockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskMoveContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskMoveContainerPredictTime(string rackId, string sourceMHA, string destinationMHA, string railId, string containerId, int destinationLevel, int destinationSpan, string destinationBlockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskMoveContainerPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskToFillChannelPredictTime(string rackId, string railId, string[] containerIds, int destinationLevel, int destinationSpan, string destinationBlockId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskToFillChannelPredictTime));
-		}
-
-		public TimeMatrixData MatrixTaskToMatchContent(string rackId, string railId, RackContent[] content, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskToMatchContent));
-		}
-
-		public TimeMatrixData MatrixTaskReorganizeRackPredictTime(string rackId, string railId, RackContent[] state)
-		{
-			throw new NotImplementedException(nameof(MatrixTaskReorganizeRackPredictTime));
-		}
-
-		public Guid TaskMoveContainerBetweenMHA(string rackId, string sourceMHA, string destinationMHA, string containerId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskMoveContainerBetweenMHA));
-		}
-
-		public Guid TaskLoadContainer(string rackId, string liftId, string containerId, int level, int span, string blockId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskLoadContainer));
-		}
-
-		public Guid TaskLoadContainer(string rackId, string sourceMHA, string destinationMHA, string liftId, string containerId, int level, int span, string blockId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskLoadContainer));
-		}
-
-		public Guid[] TaskLoadContainer(string rackId, string liftId, string containerId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskLoadContainer));
-		}
-
-		public Guid[] TaskLoadContainer(string rackId, string sourceMHA, string destinationMHA, string liftId, string containerId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskLoadContainer));
-		}
-
-		public Guid TaskUnLoadContainer(string rackId, string liftId, int level, int span, string blockId)
-		{
-			throw new NotImplementedException(nameof(TaskUnLoadContainer));
-		}
-
-		public Guid TaskUnLoadContainer(string rackId, string sourceMHA, string destinationMHA, string liftId, int level, int span, string blockId)
-		{
-			throw new NotImplementedException(nameof(TaskUnLoadContainer));
-		}
-
-		public Guid[] TaskUnLoadContainer(string rackId, string liftId, string containerId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskUnLoadContainer));
-		}
-
-		public Guid[] TaskUnLoadContainer(string rackId, string sourceMHA, string destinationMHA, string liftId, string containerId, string containerCode = null, string containerDescription = null, string containerData = null)
-		{
-			throw new NotImplementedException(nameof(TaskUnLoadContainer));
-		}
-
-		public Guid TaskMoveContainer(string rackId, string railId, int sourceLevel, int sourceSpan, string sourceBlockId, int destinationLevel, int destinationSpan, string destinationBlockId)
-		{
-			throw new NotImplementedException(nameof(TaskMoveContainer));
-		}
-
-		public Guid TaskMoveContainer(string rackId, string sourceMHA, string destinationMHA, string railId, int sourceLevel, int sourceSpan, string sourceBlockId, int destinationLevel, int destinationSpan, string destinationBlockId)
-		{
-			throw new NotImplementedException(nameof(TaskMoveContainer));
-		}
-
-		public Guid TaskMoveContainer(string rackId, string railId, string containerId, int destinationLevel, int destinationSpan, string destinationBlockId)
-		{
-			throw new NotImplementedException(nameof(TaskMoveContainer));
-		}
-
-		public Guid TaskMoveContainer(string rackId, string sourceMHA, string destinationMHA, string railId, string containerId, int destinationLevel, int destinationSpan, string destinationBlockId)
-		{
-			throw new NotImplementedException(nameof(TaskMoveContainer));
-		}
-
-		public Guid[] TaskToFillChannel(string rackId, string railId, string[] containerIds, int destinationLevel, int destinationSpan, string destinationBlockId)
-		{
-			throw new NotImplementedException(nameof(TaskToFillChannel));
-		}
-
-		public Guid[] TaskToMatchContent(string rackId, string railId, RackContent[] content)
-		{
-			throw new NotImplementedException(nameof(TaskToMatchContent));
-		}
-
-		public Guid[] TaskReorganizeRack(string rackId, string railId)
-		{
-			throw new NotImplementedException(nameof(TaskReorganizeRack));
-		}
-
-		public TransportTaskDescription TaskGetDescription(Guid id)
-		{
-			throw new NotImplementedException(nameof(TaskGetDescription));
-		}
-
-		public TransportTaskState TaskGetState(Guid id)
-		{
-			throw new NotImplementedException(nameof(TaskGetState));
-		}
-
-		public bool TaskCancel(Guid id)
-		{
-			throw new NotImplementedException(nameof(TaskCancel));
 		}
 
 		/// <summary>

@@ -33,6 +33,11 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 					Assert.True(client.StateCanGet("RACK1", "R1", 2, 3, "B", 1, null));
 					Assert.False(client.StateCanGet("RACK1", "R1", 2, 3, "B", 2, null));
 
+					client.EmulatorEnable(true);
+					Guid task = client.TaskLoadContainer("RACK1", "IN1", "C3", 1, 4, "A");
+					Assert.Equal(TransportTaskState.Done, client.TaskGetState(task));
+					Assert.Contains(client.StateGetContent("RACK1", null), c => (c.Id, c.BlockId, c.Level, c.Span) == ("C3", "A", 1, 4));
+
 					var ex = Assert.ThrowsAny<Exception>(() => client.StateGetContent("NO-SUCH-RACK", null));
 					Assert.Contains("NO-SUCH-RACK", ex.Message);
 				}
