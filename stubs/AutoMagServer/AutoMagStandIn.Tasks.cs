@@ -216,10 +216,14 @@ namespace Think.Renmedor.AutoMAG.API.StandIn
 		private TimeMatrixData Predict(string rackId, RackContent[] content, Func<Rack, RackState, IEnumerable<AlgorithmMove>> moves)
 		{
 			RackEntry entry = this.Entry(rackId);
-			RackState state = this.Predicted(entry, Guid.Empty);
+			RackState state;
 			try
 			{
-				if (content != null && content.Length > 0 && !RackState.TryCreateFromRackContent(entry.Layout, content, out state))
+				if (content == null || content.Length == 0)
+				{
+					state = this.Predicted(entry, Guid.Empty);
+				}
+				else if (!RackState.TryCreateFromRackContent(entry.Layout, content, out state))
 				{
 					return null;
 				}
