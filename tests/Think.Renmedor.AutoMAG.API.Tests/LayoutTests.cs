@@ -12,6 +12,8 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 		public void ChainBlocksAndRailsLinksBlocksRailsAndMoverLevels()
 		{
 			Rack rack = Layouts.Chain(3);
+			// An edge rail beyond B2, linked on its B side only, with a default mover.
+			rack.Rails = rack.Rails.Append(new Rail { Id = "E", BlockB = "B2", Movers = new[] { new Mover { Id = "ME" } } }).ToArray();
 			rack.ChainBlocksAndRails();
 
 			Assert.Null(rack["B0"].LowRail);
@@ -19,13 +21,17 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 			Assert.Same(rack.GetRail("R1"), rack["B1"].LowRail);
 			Assert.Same(rack.GetRail("R2"), rack["B1"].HighRail);
 			Assert.Same(rack.GetRail("R2"), rack["B2"].LowRail);
-			Assert.Null(rack["B2"].HighRail);
+			Assert.Same(rack.GetRail("E"), rack["B2"].HighRail);
+			Assert.Same(rack["B2"], rack.GetRail("E").BlockBDefinition);
+			Assert.Null(rack.GetRail("E").BlockADefinition);
 			Assert.Same(rack["B1"], rack.GetRail("R2").BlockADefinition);
 			Assert.Same(rack["B2"], rack.GetRail("R2").BlockBDefinition);
 
 			// The listed mover keeps its level; the default one takes the blocks' other levels.
 			Assert.Equal(new[] { 1 }, rack.GetRail("R1").GetMover("M11").Levels);
 			Assert.Equal(new[] { 2, 3 }, rack.GetRail("R1").GetMover("M12").Levels);
+			// With no A block, the B block's levels alone bound the default mover's.
+			Assert.Equal(new[] { 1, 2, 3 }, rack.GetRail("E").GetMover("ME").Levels);
 		}
 
 		[Fact]

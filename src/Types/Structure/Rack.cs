@@ -135,7 +135,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                 if (r2.BlockBDefinition != null)
                 {
                     var minLvlb = r2.BlockBDefinition.Levels.Min(x => x.Level);
-                    if (minLvlb < minLevelB) minLevelB = minLvlb;
+                    if (r2.BlockADefinition == null || minLvlb < minLevelB) minLevelB = minLvlb;
 
                     var maxLvlb = r2.BlockBDefinition.Levels.Max(x => x.Level);
                     if (maxLvlb > maxLevelB) maxLevelB = maxLvlb;
