@@ -32,6 +32,11 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 			Assert.Equal(new[] { 2, 3 }, rack.GetRail("R1").GetMover("M12").Levels);
 			// With no A block, the B block's levels alone bound the default mover's.
 			Assert.Equal(new[] { 1, 2, 3 }, rack.GetRail("E").GetMover("ME").Levels);
+
+			// Nor does level 0 join the levels of a B block that lies wholly below it.
+			Rack low = new Rack { Blocks = new[] { new Block { Id = "Z", Levels = new[] { new Lvl { Level = -2 }, new Lvl { Level = -1 } } } }, Rails = new[] { new Rail { Id = "E", BlockB = "Z", Movers = new[] { new Mover { Id = "ME" } } } } };
+			low.ChainBlocksAndRails();
+			Assert.Equal(new[] { -2, -1 }, low.GetRail("E").GetMover("ME").Levels);
 		}
 
 		[Fact]

@@ -138,7 +138,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                     if (r2.BlockADefinition == null || minLvlb < minLevelB) minLevelB = minLvlb;
 
                     var maxLvlb = r2.BlockBDefinition.Levels.Max(x => x.Level);
-                    if (maxLvlb > maxLevelB) maxLevelB = maxLvlb;
+                    if (r2.BlockADefinition == null || maxLvlb > maxLevelB) maxLevelB = maxLvlb;
                 }
 
                 var mSetup = new Dictionary<Mover, List<int>>();
