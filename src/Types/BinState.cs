@@ -54,8 +54,8 @@ namespace Think.Renmedor.AutoMAG.API.Types
         }
 
         /// <summary>
-        /// Returns the container with the lowest position among those with an Id, or null when the
-        /// bin is empty.
+        /// Returns the container with the lowest position among those with an Id, or null when no
+        /// container has an Id.
         /// </summary>
         public Container FirstContainer()
         {
@@ -67,8 +67,8 @@ namespace Think.Renmedor.AutoMAG.API.Types
             {
                 return null;
             }
-            // Min throws if every container has an empty Id, even though the list is not empty.
-            int pos = Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => x.Position);
+            // A nullable Min gives null when no container has an Id, and no container sits at null.
+            int? pos = Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => (int?)x.Position);
             return Containers.FirstOrDefault(x => x.Position == pos);
         }
 
@@ -87,7 +87,7 @@ namespace Think.Renmedor.AutoMAG.API.Types
             }
             // Same rule as FirstContainer but takes the highest position: positions 2, 3 and 5
             // give the container at 5.
-            int pos = Containers.Where(x => !string.IsNullOrEmpty(x.Id) ).Max(x => x.Position);
+            int? pos = Containers.Where(x => !string.IsNullOrEmpty(x.Id) ).Max(x => (int?)x.Position);
             return Containers.FirstOrDefault(x=>x.Position == pos);
         }
 
@@ -135,9 +135,9 @@ namespace Think.Renmedor.AutoMAG.API.Types
                 throw new AutoMAGException("Bin is full.");
 	        }
 
-            // Goes one place below the lowest occupied position, or starts at Depth when no
-            // container has an Id. For example, containers at 3 and 4 put the new one at 2.
-            int pos = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Min(x => x.Position) - 1 : Depth;
+            // Goes one place below the lowest occupied position, with or without an Id, or starts at
+            // Depth when the bin is empty. For example, containers at 3 and 4 put the new one at 2.
+            int pos = Containers.Any() ? Containers.Min(x => x.Position) - 1 : Depth;
             // Position 0 or below is out of the bin, so a container already at 1 blocks AddFirst
             // even when other places are free.
             if (pos <= 0)
@@ -165,9 +165,9 @@ namespace Think.Renmedor.AutoMAG.API.Types
             {
                 throw new AutoMAGException("Bin is full.");
             }
-            // Goes one place above the highest occupied position, or starts at 1 when no container
-            // has an Id. With Depth 5 and containers at 4 and 5, this gives 6 and throws.
-            int pos = Containers.Any(x => !string.IsNullOrEmpty(x.Id)) ? Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Max(x => x.Position) + 1 : 1;
+            // Goes one place above the highest occupied position, with or without an Id, or starts at
+            // 1 when the bin is empty. With Depth 5 and containers at 4 and 5, this gives 6 and throws.
+            int pos = Containers.Any() ? Containers.Max(x => x.Position) + 1 : 1;
             if (pos > Depth)
             {
                 throw new AutoMAGException("Bin overflow.");

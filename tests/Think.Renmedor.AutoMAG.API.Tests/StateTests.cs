@@ -174,6 +174,13 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 				new AlgorithmMove { TaskType = TransportTaskType.Load, RailId = "R1", DestinationBlock = "B0", DestinationLevel = 1, DestinationSpan = 1, ContainerId = "C4" }
 			}));
 			Assert.Empty(state.GetContent(rack));
+
+			// Two containers without an Id stored by one rail take two places, and neither is the
+			// last one that the rail reaches.
+			var blank = new AlgorithmMove { TaskType = TransportTaskType.Load, RailId = "R1", DestinationBlock = "B0", DestinationLevel = 1, DestinationSpan = 2 };
+			Assert.True(state.ApplyState(rack, new[] { blank, blank }));
+			Assert.Equal(new[] { 1, 2 }, state["B0"][1][2].Containers.Select(c => c.Position));
+			Assert.Null(state.GetContainer(rack, 1, 2, "B0", "R1"));
 		}
 
 		[Fact]
@@ -194,6 +201,13 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 			bin.AddLast(new Container { Id = "E" });
 			Assert.Equal((3, "E"), (bin.LastContainer().Position, bin.LastContainer().Id));
 			Assert.Equal("Bin overflow.", Assert.Throws<AutoMAGException>(() => bin.AddLast(new Container { Id = "F" })).Message);
+
+			// A container without an Id is not the first, yet it holds its place.
+			var blank = new BinState { Depth = 3 };
+			blank.AddFirst(new Container());
+			Assert.False(blank.RemoveFirst());
+			blank.AddFirst(new Container { Id = "G" });
+			Assert.Equal("G", blank[2].Id);
 		}
 
 		[Fact]
