@@ -79,6 +79,11 @@ namespace Think.Renmedor.AutoMAG.API.Tests
 			Assert.Equal((StructureType.Lift, "IN1"), (At(0, 1, 1).Type, At(0, 1, 1).BlockId));
 			Assert.Equal((StructureType.Lift, "OUT1"), (At(5, 4, 3).Type, At(5, 4, 3).BlockId));
 			Assert.Equal(2 * 3 * 4 * 3 + 6 * 3 + 2 * 3 + 3, map.Count);
+
+			// A rail without lifts spans its blocks' bins alone.
+			Rack bare = Layouts.Chain(2);
+			bare.GetRail("R1").Lifts = new Lift[0];
+			Assert.Equal(2 * 3 * 4 * 3 + 4 * 3, bare.BuildVectorMap().Count);
 		}
 
 		[Fact]

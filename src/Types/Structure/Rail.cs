@@ -90,10 +90,10 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                 endLevels.Add(this.BlockBDefinition.Levels.Max(l => l.Level));
             }
 
-            // Min and Max throw on a rail with no lifts, and begLevels.Min throws when neither
-            // block is linked. A block with no levels or bins throws above.
-            begSpans.Add(this.Lifts.Min(x => x.Span));
-            endSpans.Add(this.Lifts.Max(x => x.Span));
+            // begLevels.Min throws when neither block is linked. A block with no levels or bins
+            // throws above.
+            begSpans.AddRange(this.Lifts.Select(x => x.Span));
+            endSpans.AddRange(this.Lifts.Select(x => x.Span));
 
             return new Vector3Size<IMeasurable>(this, new Vector3(begSpans.Min(), 0, begLevels.Min()), new Vector3(endSpans.Max(), 1, endLevels.Max()));
         }
