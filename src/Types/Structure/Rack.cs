@@ -226,8 +226,8 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                             var bin = lb[span];
                             if (bin == null) continue;
                             // Bins above a low rail count depth away from that rail, upward in Y.
-                            // With no low rail, depth 1 sits at the top of the section (Y start +
-                            // Size.Y - 1), next to the high rail.
+                            // With no low rail, depth Depth sits at the top of the section (Y start
+                            // + Size.Y - 1), next to the high rail.
                             if (b.LowRail != null)
                             {
                                 for (var depth = 1; depth <= bin.Depth; depth++)
