@@ -309,7 +309,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                                             Enabled = lift.Enabled && this.Enabled
                                         },
                                         sp,
-                                        block.Position.Y + (lift.Side == Enums.LiftSide.Rail ? 0 : ((int)lift.Side == 0 ? m : n)),
+                                        block.Position.Y + (lift.Side == Enums.LiftSide.Rail ? 0 : (lift.Side == Enums.LiftSide.A ? m : n)),
                                         level
                                     ));
                                 }
@@ -332,7 +332,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                                                 Enabled = lift.Enabled && this.Enabled
                                             },
                                             sp,
-                                            block.Position.Y + (1 + buff) * ((int)lift.Side == 0 ? m : n),
+                                            block.Position.Y + (1 + buff) * (lift.Side == Enums.LiftSide.A ? m : n),
                                             level
                                         ));
                                     }
@@ -347,7 +347,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                                             Enabled = lift.Enabled && this.Enabled
                                         },
                                         sp,
-                                        block.Position.Y + (1 + lift.Buffer) * ((int)lift.Side == 0 ? m : n),
+                                        block.Position.Y + (1 + lift.Buffer) * (lift.Side == Enums.LiftSide.A ? m : n),
                                         level
                                     ));
                                 }
