@@ -274,15 +274,15 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                 }
                 else if (block.Element is Rail)
                 {
-                    var l = (Rail)block.Element;
+                    var rail = (Rail)block.Element;
                     // tp is false when the rail sits above its A block or below its B block. That
                     // choice flips the Y direction used for side offsets below.
                     bool tp = true;
-                    if (l.BlockADefinition != null && l.BlockADefinition.HighRail == l)
+                    if (rail.BlockADefinition != null && rail.BlockADefinition.HighRail == rail)
                     {
                         tp = false;
                     }
-                    else if (l.BlockBDefinition != null && l.BlockBDefinition.LowRail == l)
+                    else if (rail.BlockBDefinition != null && rail.BlockBDefinition.LowRail == rail)
                     {
                         tp = false;
                     }
@@ -292,7 +292,7 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                     {
                         for (var sp = block.Position.X; sp <= block.Size.X; sp++)
                         {
-                            var lifts = l.Lifts.Where(l => l.Span == sp);
+                            var lifts = rail.Lifts.Where(l => l.Span == sp);
 
                             foreach (var lift in lifts)
                             {
@@ -360,11 +360,11 @@ namespace Think.Renmedor.AutoMAG.API.Types.Structure
                                     new StructureElement()
                                     {
                                         Type = StructureType.Rail,
-                                        BlockId = l.Id,
+                                        BlockId = rail.Id,
                                         Level = level,
                                         Span = sp,
                                         Position = 0,
-                                        Enabled = l.Enabled && this.Enabled
+                                        Enabled = rail.Enabled && this.Enabled
                                     },
                                     sp,
                                     block.Position.Y,
