@@ -297,9 +297,9 @@ namespace Think.Renmedor.AutoMAG.API.Types
 				return false;
 			}
 
-			var bins = lvl[b, false];
+			var bin = lvl[b, false];
 
-			if (bins == null)
+			if (bin == null)
 			{
 				return false;
 			}
@@ -308,7 +308,7 @@ namespace Think.Renmedor.AutoMAG.API.Types
 			// counts as empty.
 			if (blc.LowRail != null && blc.LowRail.CanStore)
 			{
-				if (bins[1] == null || string.IsNullOrEmpty(bins[1].Id))
+				if (bin[1] == null || string.IsNullOrEmpty(bin[1].Id))
 				{
 					if (string.IsNullOrEmpty(railId))
 					{
@@ -325,7 +325,7 @@ namespace Think.Renmedor.AutoMAG.API.Types
 			// The high rail stores at position Depth, the far end of the bin.
 			if (blc.HighRail != null && blc.HighRail.CanStore)
 			{
-				if (bins[bins.Depth] == null || string.IsNullOrEmpty(bins[bins.Depth].Id))
+				if (bin[bin.Depth] == null || string.IsNullOrEmpty(bin[bin.Depth].Id))
 				{
 					if (string.IsNullOrEmpty(railId))
 					{
@@ -559,14 +559,14 @@ namespace Think.Renmedor.AutoMAG.API.Types
 				return 0;
 			}
 
-			var bd = lvl[b, false];
+			var bin = lvl[b, false];
 
-			if (bd == null)
+			if (bin == null)
 			{
 				return 0;
 			}
 
-			if (bd.Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Any())
+			if (bin.Containers.Where(x => !string.IsNullOrEmpty(x.Id)).Any())
 			{
 				// Here the check is CanGet and not CanStore, and a rail's Enabled flag is not
 				// looked at.
@@ -574,7 +574,7 @@ namespace Think.Renmedor.AutoMAG.API.Types
 				{
 					if (string.IsNullOrEmpty(railId) || blc.LowRail.Id == railId)
 					{
-						return bd.FirstContainer().Position - 1;
+						return bin.FirstContainer().Position - 1;
 					}
 				}
 
@@ -582,12 +582,12 @@ namespace Think.Renmedor.AutoMAG.API.Types
 				{
 					if (string.IsNullOrEmpty(railId) || blc.HighRail.Id == railId)
 					{
-						return bd.Depth - bd.LastContainer().Position;
+						return bin.Depth - bin.LastContainer().Position;
 					}
 				}
 			}
 
-			return bd.Depth;
+			return bin.Depth;
 		}
 
 		public string GetContainerId(Rack rd, int l, int b, string blockId, int d)
@@ -595,12 +595,12 @@ namespace Think.Renmedor.AutoMAG.API.Types
 			rd.ChainBlocksAndRails();
 
 			// Throws through the indexer if the block does not exist.
-			var cid = this[blockId][l][b][d];
+			var container = this[blockId][l][b][d];
 
-			if (cid == null)
+			if (container == null)
 				return null;
 
-			return cid.Id;
+			return container.Id;
 		}
 
 		/// <summary>
@@ -635,12 +635,12 @@ namespace Think.Renmedor.AutoMAG.API.Types
 
 		public string GetContainerId(Rack rd, int l, int b, string blockId, string railId)
 		{
-			var cid = GetContainer(rd, l, b, blockId, railId);
+			var container = GetContainer(rd, l, b, blockId, railId);
 
-			if (cid == null)
+			if (container == null)
 				return null;
 
-			return cid.Id;
+			return container.Id;
 		}
 
 		public Container GetContainerLift(Rack rd, int l, int b, string blockId, string liftId)
@@ -663,12 +663,12 @@ namespace Think.Renmedor.AutoMAG.API.Types
 
 		public string GetContainerIdLift(Rack rd, int l, int b, string blockId, string liftId)
 		{
-			var cid = GetContainerLift(rd, l, b, blockId, liftId);
+			var container = GetContainerLift(rd, l, b, blockId, liftId);
 
-			if (cid == null)
+			if (container == null)
 				return null;
 
-			return cid.Id;
+			return container.Id;
 		}
 
 		public Container FirstContainer(Rack rd, int l, int b, string blockId)
